@@ -85,5 +85,44 @@ namespace Interval
                 Thread.Sleep(remainingTime);
             }
         }
+
+        [TestMethod]
+        public void MilliSecond_RoundsUpAndClampsAtZero()
+        {
+            var startTime = new DateTime(2026, 1, 1);
+            var helper = new IntervalHelper(500);
+            helper.Begin(startTime);
+
+            // 4.2 ms passed reports 5; the 495.8 ms left report 496.
+            var targetTime = startTime.AddTicks(42000);
+            Assert.AreEqual(5, helper.PassedTime(targetTime));
+            Assert.AreEqual(496, helper.RemainingTime(targetTime));
+            Assert.AreEqual(0, helper.RemainingTime(startTime.AddMilliseconds(600)));
+        }
+
+        [TestMethod]
+        public void TimeSpan_RefusesEndBeforeStartAndGoesNegativeAfterOverrun()
+        {
+            var startTime = new DateTime(2026, 1, 1);
+            var helper = new TimeSpanIntervalHelper(new TimeSpan(0, 0, 0, 0, 500));
+            helper.Begin(startTime);
+
+            var endTime = startTime.AddMilliseconds(-1);
+            Assert.ThrowsExactly<ArgumentException>(() => helper.PassedTime(endTime));
+            Assert.ThrowsExactly<ArgumentException>(() => helper.RemainingTime(endTime));
+            Assert.AreEqual(new TimeSpan(0, 0, 0, 0, -100), helper.RemainingTime(startTime.AddMilliseconds(600)));
+        }
+
+        [TestMethod]
+        public void SetInterval_ChangesRemainingTime()
+        {
+            var startTime = new DateTime(2026, 1, 1);
+            var helper = new IntervalHelper(500);
+            helper.Begin(startTime);
+
+            helper.SetInterval(200);
+            Assert.AreEqual(200, helper.Interval());
+            Assert.AreEqual(195, helper.RemainingTime(startTime.AddMilliseconds(5)));
+        }
     }
 }
