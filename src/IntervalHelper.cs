@@ -39,8 +39,7 @@ namespace Interval
         {
             var ts = _helper.PassedTime(endDateTime);
             // Rounds up, so 4.2 ms elapsed reports 5.
-            var milliseconds = (int)Math.Ceiling(ts.TotalMilliseconds);
-            return milliseconds;
+            return (int)Math.Ceiling(ts.TotalMilliseconds);
         }
 
         public int RemainingTime(DateTime? endDateTime = null)
@@ -48,8 +47,7 @@ namespace Interval
             var ts = _helper.RemainingTime(endDateTime);
             // Clamped at zero so an overrun interval yields 0 rather than a negative value, which
             // Thread.Sleep would reject unless it is -1.
-            var milliseconds = Math.Max(0, (int)Math.Ceiling(ts.TotalMilliseconds));
-            return milliseconds;
+            return Math.Max(0, (int)Math.Ceiling(ts.TotalMilliseconds));
         }
     }
 }

@@ -45,8 +45,7 @@ namespace Interval
                 throw new ArgumentException("EndDateTime should n't be less then StartDateTime");
             }
 
-            TimeSpan passedTimeSpan = end - this._startDateTime;
-            return passedTimeSpan;
+            return end - this._startDateTime;
         }
 
         public TimeSpan RemainingTime(DateTime? endDateTime = null)
@@ -54,8 +53,7 @@ namespace Interval
             var end = endDateTime ?? DateTime.Now;
             var passedTimeSpan = this.PassedTime(end);
             // Goes negative once the interval has been overrun; no clamping here.
-            var remainingTimeSpan =  _interval - passedTimeSpan;
-            return remainingTimeSpan;
+            return _interval - passedTimeSpan;
         }
     }
 }
